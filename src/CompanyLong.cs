@@ -136,9 +136,9 @@ namespace PELDEBEX.ServerCluster.Client
         /// </summary>
         public bool Equals(CompanyLong other)
         {
-            // This goes through operator ==(CompanyLong, CompanyLong), whose ReferenceEquals check
-            // returns true at once for the same instance.
-            if (other == this)
+            // ReferenceEquals, not ==: operator ==(CompanyLong, CompanyLong) calls Equals again for
+            // two different instances, so == here would never return.
+            if (ReferenceEquals(other, this))
             {
                 return true;
             }
@@ -163,7 +163,7 @@ namespace PELDEBEX.ServerCluster.Client
 
         public override bool Equals(object obj)
         {
-            if (obj == this)
+            if (ReferenceEquals(obj, this))
             {
                 return true;
             }

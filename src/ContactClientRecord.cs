@@ -60,10 +60,10 @@ namespace PELDEBEX.ServerCluster.Client
         /// </summary>
         public bool Equals(ContactClientRecord other)
         {
-            // This resolves to operator ==(ContactClientRecord, ContactClientRecord), which checks
-            // references first, so comparing an instance with itself returns true without reaching
-            // the field comparison.
-            if (other == this)
+            // ReferenceEquals, not ==: operator ==(ContactClientRecord, ContactClientRecord) calls
+            // Equals again for two different instances, so == here would never return. The same
+            // instance returns true without reaching the field comparison.
+            if (ReferenceEquals(other, this))
             {
                 return true;
             }
@@ -80,7 +80,7 @@ namespace PELDEBEX.ServerCluster.Client
 
         public override bool Equals(object obj)
         {
-            if (obj == this)
+            if (ReferenceEquals(obj, this))
             {
                 return true;
             }

@@ -117,8 +117,8 @@ namespace PELDEBEX.ServerCluster.Client
         /// </summary>
         public bool Equals(ContactLong other)
         {
-            // This uses operator ==(ContactLong, ContactLong), which checks references first.
-            if (other == this)
+            // ReferenceEquals, not ==: operator ==(ContactLong, ContactLong) calls Equals again.
+            if (ReferenceEquals(other, this))
             {
                 return true;
             }
@@ -142,7 +142,7 @@ namespace PELDEBEX.ServerCluster.Client
 
         public override bool Equals(object obj)
         {
-            if (obj == this)
+            if (ReferenceEquals(obj, this))
             {
                 return true;
             }
