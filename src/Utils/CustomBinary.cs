@@ -112,11 +112,7 @@ namespace PELDEBEX.Utils.Common
                 case IList list:
                     WriteTag(BinaryTag.List);
                     Write(list.GetType().AssemblyQualifiedName);
-                    Write(list.Count);
-                    foreach (object item in list)
-                    {
-                        WriteObject(item);
-                    }
+                    WriteItems(list.Count, list);
                     break;
                 default:
                     throw new NotSupportedException("The custom binary format can't hold a value of type " + value.GetType() + ".");
@@ -133,8 +129,16 @@ namespace PELDEBEX.Utils.Common
                 Write(-1);
                 return;
             }
-            Write(list.Count);
-            foreach (T item in list)
+            WriteItems(list.Count, list);
+        }
+
+        /// <summary>
+        /// The count, then each item with WriteObject: how every list is written.
+        /// </summary>
+        private void WriteItems(int count, IEnumerable items)
+        {
+            Write(count);
+            foreach (object item in items)
             {
                 WriteObject(item);
             }
@@ -191,12 +195,7 @@ namespace PELDEBEX.Utils.Common
                     }
                     return dictionary;
                 case BinaryTag.List:
-                    var list = (IList)Activator.CreateInstance(ReadType());
-                    for (int count = ReadInt32(); count > 0; count--)
-                    {
-                        list.Add(ReadObject());
-                    }
-                    return list;
+                    return ReadItems((IList)Activator.CreateInstance(ReadType()), ReadInt32());
                 default:
                     throw new InvalidDataException("Unknown tag " + tag + " in the custom binary data.");
             }
@@ -212,10 +211,17 @@ namespace PELDEBEX.Utils.Common
             {
                 return null;
             }
-            var list = new List<T>();
-            for (int i = 0; i < count; i++)
+            return (List<T>)ReadItems(new List<T>(), count);
+        }
+
+        /// <summary>
+        /// Reads count items with ReadObject into list: what CustomBinaryWriter.WriteItems wrote.
+        /// </summary>
+        private IList ReadItems(IList list, int count)
+        {
+            for (; count > 0; count--)
             {
-                list.Add((T)ReadObject());
+                list.Add(ReadObject());
             }
             return list;
         }
