@@ -112,7 +112,8 @@ namespace PELDEBEX.ServerCluster.Client
         #region IEquatable<ContactLong> Members
 
         /// <summary>
-        /// Contact is compared with its own Equals. The other members, including CompanyName, go
+        /// Contact is compared with its own Equals through EquatableUtils.IsObjectEqual, so two
+        /// views without a Contact are equal. The other members, including CompanyName, go
         /// through EquatableUtils.EqualTo.
         /// </summary>
         public bool Equals(ContactLong other)
@@ -126,7 +127,7 @@ namespace PELDEBEX.ServerCluster.Client
             {
                 return false;
             }           
-            return (Contact.Equals(other.Contact)) &&
+            return (EquatableUtils.IsObjectEqual(Contact, other.Contact)) &&
                 (EquatableUtils.EqualTo(OwnerEntity, other.OwnerEntity)) &&
                 (EquatableUtils.EqualTo(BusinessEntities, other.BusinessEntities)) &&
                 (EquatableUtils.EqualTo(EmailAddresses, other.EmailAddresses)) &&

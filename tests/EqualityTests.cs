@@ -153,6 +153,10 @@ namespace PELDEBEX.ServerCluster.Client.Tests
             var alsoNoUsers = CompanyView();
             alsoNoUsers.SharedToUsers = null;
             AssertEqualAndHashAlike(noUsers, alsoNoUsers);
+
+            var noContact = new ContactLong();
+            AssertEqualAndHashAlike(noContact, new ContactLong());
+            Assert.False(noContact.Equals(new ContactLong { Contact = SharedContact }));
         }
 
         [Fact]
