@@ -148,7 +148,7 @@ namespace PELDEBEX.ServerCluster.Client
             }
             // The typed operator == checks for null by reference before calling Equals, so this
             // test never recurses.
-            if (other == (CategoryClientRecord)null)
+            if (other == null)
             {
                 return false;
             }
@@ -196,7 +196,7 @@ namespace PELDEBEX.ServerCluster.Client
             {
                 return false;
             }
-            return ((object)obj1).Equals(obj2);
+            return obj1.Equals(obj2);
         }
         public static bool operator !=(CategoryClientRecord obj1, object obj2)
         {
@@ -212,7 +212,7 @@ namespace PELDEBEX.ServerCluster.Client
             {
                 return false;
             }
-            return ((object)obj2).Equals(obj1);
+            return obj2.Equals(obj1);
         }
         public static bool operator !=(object obj1, CategoryClientRecord obj2)
         {

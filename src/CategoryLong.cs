@@ -96,7 +96,7 @@ namespace PELDEBEX.ServerCluster.Client
             {
                 return true;
             }
-            if (other == (CategoryLong)null)
+            if (other == null)
             {
                 return false;
             }
@@ -139,7 +139,7 @@ namespace PELDEBEX.ServerCluster.Client
             {
                 return false;
             }
-            return ((object)obj1).Equals(obj2);
+            return obj1.Equals(obj2);
         }
         public static bool operator !=(CategoryLong obj1, object obj2)
         {
@@ -155,7 +155,7 @@ namespace PELDEBEX.ServerCluster.Client
             {
                 return false;
             }
-            return ((object)obj2).Equals(obj1);
+            return obj2.Equals(obj1);
         }
         public static bool operator !=(object obj1, CategoryLong obj2)
         {

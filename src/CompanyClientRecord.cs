@@ -102,7 +102,7 @@ namespace PELDEBEX.ServerCluster.Client
 			{
 				return true;
 			}
-			if (other == (CompanyClientRecord)null)
+			if (other == null)
 			{
 				return false;
 			}
@@ -153,7 +153,7 @@ namespace PELDEBEX.ServerCluster.Client
 			{
 				return false;
 			}
-			return ((object)obj1).Equals(obj2);
+			return obj1.Equals(obj2);
 		}
 		public static bool operator !=(CompanyClientRecord obj1, object obj2)
 		{
@@ -169,7 +169,7 @@ namespace PELDEBEX.ServerCluster.Client
 			{
 				return false;
 			}
-			return ((object)obj2).Equals(obj1);
+			return obj2.Equals(obj1);
 		}
 		public static bool operator !=(object obj1, CompanyClientRecord obj2)
 		{

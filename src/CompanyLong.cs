@@ -210,7 +210,7 @@ namespace PELDEBEX.ServerCluster.Client
             {
                 return true;
             }
-            if ((object)obj1 == null || (object)obj2 == null)
+            if ((object)obj1 == null || obj2 == null)
             {
                 return false;
             }
@@ -227,7 +227,7 @@ namespace PELDEBEX.ServerCluster.Client
             {
                 return true;
             }
-            if ((object)obj1 == null || (object)obj2 == null)
+            if (obj1 == null || (object)obj2 == null)
             {
                 return false;
             }
