@@ -163,8 +163,7 @@ namespace PELDEBEX.ServerCluster.Client
             // Exact type match is required, so a subclass instance never equals a base instance
             // even with identical members.
             if (obj.GetType() != GetType()) { return false; }
-            CategoryClientRecord o = (CategoryClientRecord)obj;
-            return Equals(o);
+            return Equals((CategoryClientRecord)obj);
         }
         public static bool operator ==(CategoryClientRecord obj1, CategoryClientRecord obj2)
         {

@@ -110,8 +110,7 @@ namespace PELDEBEX.ServerCluster.Client
             if (obj == (object)this) { return true; }
             if (obj == null) { return false; }
             if (obj.GetType() != GetType()) { return false; }
-            CategoryLong o = (CategoryLong)obj;
-            return Equals(o);
+            return Equals((CategoryLong)obj);
         }
         public static bool operator ==(CategoryLong obj1, CategoryLong obj2)
         {

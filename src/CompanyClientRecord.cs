@@ -124,8 +124,7 @@ namespace PELDEBEX.ServerCluster.Client
 			{
 				return false;
 			}
-			CompanyClientRecord o = (CompanyClientRecord)obj;
-			return Equals(o);
+			return Equals((CompanyClientRecord)obj);
 		}
 		public static bool operator ==(CompanyClientRecord obj1, CompanyClientRecord obj2)
 		{

@@ -177,8 +177,7 @@ namespace PELDEBEX.ServerCluster.Client
             {
                 return false;
             }
-            var o = (CompanyLong)obj;
-            return Equals(o);
+            return Equals((CompanyLong)obj);
         }
 
         public static bool operator ==(CompanyLong obj1, CompanyLong obj2)

@@ -93,8 +93,7 @@ namespace PELDEBEX.ServerCluster.Client
             {
                 return false;
             }
-            ContactClientRecord o = (ContactClientRecord)obj;
-            return Equals(o);
+            return Equals((ContactClientRecord)obj);
         }
 
         public static bool operator ==(ContactClientRecord obj1, ContactClientRecord obj2)

@@ -156,8 +156,7 @@ namespace PELDEBEX.ServerCluster.Client
             {
                 return false;
             }
-            ContactLong o = (ContactLong)obj;
-            return Equals(o);
+            return Equals((ContactLong)obj);
         }
 
         public static bool operator ==(ContactLong obj1, ContactLong obj2)
